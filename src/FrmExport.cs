@@ -243,7 +243,7 @@ namespace XeroApi.NorleRix
             if (radioButton1.Checked)
             {
                 int totalMonth = GetTotalMonth(dtFrom.Value.Date, dtTo.Value.Date);
-                if (totalMonth < 0)
+                if (totalMonth <= 0)
                 {
                     MessageBox.Show("From date cannot be greater than To date");
                     btnexportProfit.Enabled = false;
@@ -324,7 +324,7 @@ namespace XeroApi.NorleRix
         private void GetAllBalance()
         {
             int totalMonth = GetTotalMonth(dtBalanceFrom.Value.Date, dtBalanceTo.Value.Date);
-            if (totalMonth < 0)
+            if (totalMonth <= 0)
             {
                 MessageBox.Show("From date cannot be greater than To date");
                 btnExportBalance.Enabled = false;
@@ -724,9 +724,8 @@ namespace XeroApi.NorleRix
         private int GetTotalMonth(DateTime from, DateTime to)
         {
             // Counts calendar months inclusively and ignores the day. For example, 15 Nov 2013 to
-            // 2 Feb 2014 gives (2014-2013)*12 + 2 - 11 + 1 = 4 (Nov, Dec, Jan, Feb). It is
-            // negative only when To falls at least two months before From. A To in the month just
-            // before From gives 0, so the callers build no tabs.
+            // 2 Feb 2014 gives (2014-2013)*12 + 2 - 11 + 1 = 4 (Nov, Dec, Jan, Feb). A To month
+            // before the From month gives 0 or less, which the callers refuse.
             return (to.Year - from.Year) * 12 + to.Month - from.Month + 1;
         }
 

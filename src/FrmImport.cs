@@ -342,6 +342,9 @@ namespace XeroApi.NorleRix
             }
 
             cboTracking.EndUpdate();
+            // Mono clears the selection of a shown combo box when a row is added to its bound
+            // table; the binding position still holds the row selected above.
+            cboTracking.SelectedIndex = cboTracking.BindingContext[dt].Position;
         }
 
         private void SaveTrackerCodes(string strFilename)
