@@ -261,7 +261,7 @@ namespace XeroApi.Model.Reporting
                     rows.Add(Section(section[0], sectionRows));
             }
 
-            rows.Add(Section("", new List<ReportRow> { Row("SummaryRow", "Total", total.Select(Amount)) }));
+            rows.Add(Summary("Total", total));
             return rows;
         }
     }
