@@ -156,8 +156,9 @@ namespace XeroApi.NorleRix
             dtbl.Columns.Add("Name");
             // The "None" row is always first, so SelectedIndex 0 selects it.
             dtbl.Rows.Add("-1", "None");
-            // Items are cleared before DataSource is set, because a bound ComboBox cannot have its
-            // Items changed directly.
+            // The binding of an earlier connect is dropped and Items are cleared before DataSource
+            // is set, because a bound ComboBox cannot have its Items changed directly.
+            cboTracking.DataSource = null;
             cboTracking.Items.Clear();
             cboTracking.DisplayMember = "Name";
             cboTracking.ValueMember = "Id";
@@ -221,8 +222,8 @@ namespace XeroApi.NorleRix
         private void AddAccountToList(Hashtable hAccount, Account account)
         {
             // The code is the key, so only the first name seen for a code is kept and later
-            // duplicates are ignored.
-            if (!hAccount.ContainsKey(account.Code))
+            // duplicates are ignored. An account without a code has no key and is left out.
+            if (account.Code != null && !hAccount.ContainsKey(account.Code))
                 hAccount.Add(account.Code, account.Name);
         }
 
@@ -289,7 +290,9 @@ namespace XeroApi.NorleRix
         private void GetProfit(ListView listCtrl, string trackingCategoryID)
         {
             if (null == repository) return;
-            Report reportProfitAndLoss = repository.Reports.RunDynamicReport(new ProfitAndLossReport(new DateTime(2013, 11, 1), new DateTime(2013, 11, 30), trackingCategoryID));
+            // Covers the whole months from From to To, as the date range mode does.
+            DateTime from = dtFrom.Value.Date, to = dtTo.Value.Date;
+            Report reportProfitAndLoss = repository.Reports.RunDynamicReport(new ProfitAndLossReport(new DateTime(from.Year, from.Month, 1), new DateTime(to.Year, to.Month, DateTime.DaysInMonth(to.Year, to.Month)), trackingCategoryID));
             if (null == reportProfitAndLoss) { return; }
 
             RenderListColumn(listCtrl, reportProfitAndLoss);
@@ -456,7 +459,7 @@ namespace XeroApi.NorleRix
                                 
                             }
 
-                            subItem.SubItems.Add(GetAccountCode(row.Cells[0].Value));
+                            subItem.SubItems.Add(row.Cells[0] != null ? GetAccountCode(row.Cells[0].Value) : string.Empty);
                             
                             for (int j = 1; j < row.Cells.Length; j++)
                             {
@@ -508,7 +511,7 @@ namespace XeroApi.NorleRix
                 {
                     item.Text = row.Cells[0].Value;
                 }
-                item.SubItems.Add(GetAccountCode(row.Cells[0].Value));
+                item.SubItems.Add(row.Cells[0] != null ? GetAccountCode(row.Cells[0].Value) : string.Empty);
                 for (int i = 1; i < row.Cells.Length; i++)
                 {
                     ReportCell reportCell = row.Cells[i];
@@ -741,8 +744,7 @@ namespace XeroApi.NorleRix
 
         private void EnableFilter(bool fEnable)
         {
-            dtFrom.Enabled = fEnable;
-            dtTo.Enabled = fEnable;
+            // From and To stay enabled, as both modes report on them.
             cboTracking.Enabled = !fEnable;
         }
 

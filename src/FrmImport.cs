@@ -803,7 +803,7 @@ namespace XeroApi.NorleRix
                     }
                 }
 
-                AddColumn(strBuilder, GetAccountCode(subReportRow.Cells[0].Value));
+                AddColumn(strBuilder, subReportRow.Cells[0] != null ? GetAccountCode(subReportRow.Cells[0].Value) : string.Empty);
 
                 // Only the second cell is written, so the balance sheet output has one amount
                 // column, matching the single heading from DefineBalanceHeader.
@@ -835,7 +835,7 @@ namespace XeroApi.NorleRix
                     strBuilder.Append(subReportRow.Cells[0].Value);
                 }
 
-                AddColumn(strBuilder, GetAccountCode(subReportRow.Cells[0].Value));
+                AddColumn(strBuilder, subReportRow.Cells[0] != null ? GetAccountCode(subReportRow.Cells[0].Value) : string.Empty);
 
                 strValue = subReportRow.Cells[1].Value;
                 if (strValue != null && strValue.IndexOf("-") != -1)
@@ -953,7 +953,7 @@ namespace XeroApi.NorleRix
             
             // Here the code is parsed from the label's parentheses, not looked up by name as in
             // the other reports.
-            AddColumn(strBuilder, GetAccountCodeByName(row.Cells[0].Value));
+            AddColumn(strBuilder, row.Cells[0] != null ? GetAccountCodeByName(row.Cells[0].Value) : string.Empty);
 
             for (int i = 1; i < Enumerable.Count(row.Cells); i++)
             {
@@ -982,8 +982,8 @@ namespace XeroApi.NorleRix
                 for (int i = 0; i < iMonth; i++)
                 {
                     // Filtered files also carry the category name: Profit_<category>_<month
-                    // name>_<year>.csv.
-                    strFolderMonth = strFilename.Insert(strFilename.LastIndexOf("."), "_" + selectedDataRow["Name"].ToString() + "_" + dateReport.ToString("MMMM") + "_" + dateReport.ToString("yyyy"));
+                    // name>_<year>.csv, with "_" for each character a file name cannot hold.
+                    strFolderMonth = strFilename.Insert(strFilename.LastIndexOf("."), "_" + string.Join("_", selectedDataRow["Name"].ToString().Split(Path.GetInvalidFileNameChars())) + "_" + dateReport.ToString("MMMM") + "_" + dateReport.ToString("yyyy"));
                     GetProfit(repository, new DateTime(dateReport.Year, dateReport.Month, DateTime.DaysInMonth(dateReport.Year, dateReport.Month)), selectedDataRow["Id"].ToString(), strFolderMonth);
                     dateReport = dateReport.AddMonths(1);
                 }
@@ -1126,7 +1126,7 @@ namespace XeroApi.NorleRix
                     }
                 }
 
-                AddColumn(strBuilder, GetAccountCode(subReportRow.Cells[0].Value));
+                AddColumn(strBuilder, subReportRow.Cells[0] != null ? GetAccountCode(subReportRow.Cells[0].Value) : string.Empty);
 
                 // Every amount column is converted, as a profit and loss report can have several.
                 for (int i = 1; i < subReportRow.Cells.Length; i++)
@@ -1157,7 +1157,7 @@ namespace XeroApi.NorleRix
                     strBuilder.Append(subReportRow.Cells[0].Value);
                 }
 
-                AddColumn(strBuilder, GetAccountCode(subReportRow.Cells[0].Value));
+                AddColumn(strBuilder, subReportRow.Cells[0] != null ? GetAccountCode(subReportRow.Cells[0].Value) : string.Empty);
 
                 for (int i = 1; i < subReportRow.Cells.Length; i++)
                 {
@@ -1235,14 +1235,16 @@ namespace XeroApi.NorleRix
             try
             {
                 XmlSerializer x = new XmlSerializer(typeof(XeroValueObject));
-                StreamReader r = new StreamReader(strFilename);
-                obj = new XeroValueObject();
-                
-                obj = (XeroValueObject)x.Deserialize(r);
-                r.Close();
+                using (StreamReader r = new StreamReader(strFilename))
+                {
+                    obj = new XeroValueObject();
+
+                    obj = (XeroValueObject)x.Deserialize(r);
+                }
             }
             catch (Exception)
             {
+                obj = null;
                 MessageBox.Show("Error in opening File.", "Error");
             }
 

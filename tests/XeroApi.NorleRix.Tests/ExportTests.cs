@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+
+using XeroApi.Model;
 
 namespace XeroApi.NorleRix.Tests
 {
@@ -64,14 +67,16 @@ namespace XeroApi.NorleRix.Tests
         public void ChartOfAccountsFillsGridAndExportsIt()
         {
             FrmExport form = Connected();
+            ((List<Account>)Ui.Get<Repository>(form, "repository").Accounts).Add(new Account { Name = "Petty Cash", Type = "BANK", TaxType = "NONE" });
 
             Ui.Click(form, "btnAccounts");
             ListView accounts = Ui.Get<ListView>(form, "lvAccounts");
-            Assert.Equal(14, accounts.Items.Count);
+            Assert.Equal(15, accounts.Items.Count);
             Assert.Equal(new[] { "404", "Bank Fees", "Fees charged by the bank", "EXPENSE", "NONE", "Yes", "No" }, Cells(accounts.Items[11]));
+            Assert.Equal(new[] { "", "Petty Cash", "", "BANK", "NONE", "No", "No" }, Cells(accounts.Items[14]));
 
             string[] lines = Ui.Lines(Export(form, "btnExportAccounts") + "ChartOfAccounts.csv");
-            Assert.Equal(15, lines.Length);
+            Assert.Equal(16, lines.Length);
             Assert.Equal("Code\tName\tDescription\tType\tTax Rate\tExpense Claims\tEnable Payments", lines[0]);
             Assert.Equal("090\tBusiness Bank Account\tMain cheque account\tBANK\tNONE\tNo\tYes", lines[1]);
         }
@@ -117,15 +122,16 @@ namespace XeroApi.NorleRix.Tests
 
             Ui.Get<RadioButton>(form, "radioButton2").Checked = true;
             Ui.Get<ComboBox>(form, "cboTracking").SelectedIndex = 1;
+            Ui.Get<DateTimePicker>(form, "dtTo").Value = new DateTime(2013, 10, 15);
             Ui.Click(form, "btnProfit");
 
             Assert.Equal("Region", tabs.TabPages.Cast<TabPage>().Single().Text);
             ListView region = Grid(tabs.TabPages[0]);
             Assert.Equal(new[] { "", "Account code", "North", "South", "Total" }, region.Columns.Cast<ColumnHeader>().Select(c => c.Text));
-            Assert.Contains(new[] { "         Sales", "200", "11520.00", "2880.00", "14400.00" }, region.Items.Cast<ListViewItem>().Select(Cells));
+            Assert.Contains(new[] { "         Sales", "200", "10880.00", "2720.00", "13600.00" }, region.Items.Cast<ListViewItem>().Select(Cells));
             string[] lines = Ui.Lines(Export(form, "btnexportProfit") + "Profit_Region.csv");
             Assert.Equal("\tAccount code\tNorth\tSouth\tTotal", lines[0]);
-            Assert.Contains("Net Profit\t\t3236.00\t(316.00)\t2907.50", lines);
+            Assert.Contains("Net Profit\t\t2884.00\t(404.00)\t2467.50", lines);
         }
 
         [Fact]

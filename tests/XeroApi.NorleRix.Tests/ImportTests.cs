@@ -77,6 +77,11 @@ namespace XeroApi.NorleRix.Tests
             Assert.Equal(new[] { "YOUR_CONSUMER_KEY", "YOUR_CONSUMER_SECRET", "TAB", "CIBPT", "" }, new[] { xvo.ConsumerKey, xvo.ConsumerSecret, xvo.Delimiter, xvo.UserOpt, xvo.TrackingCode });
             Assert.True(Directory.Exists(xvo.OutputFolder));
             Assert.False(File.Exists(Ui.SettingsFile));
+
+            File.WriteAllText(Ui.SettingsFile, "<XeroValueObject><Delimiter>TAB");
+            FrmImport form = null;
+            Assert.Equal(new[] { "Error in opening File." }, Ui.Modal(() => form = Ui.Open<FrmImport>()));
+            Assert.Equal("YOUR_CONSUMER_KEY", Ui.Get<XeroValueObject>(form, "xvo").ConsumerKey);
         }
 
         [Fact]
@@ -204,6 +209,22 @@ namespace XeroApi.NorleRix.Tests
 
             ListView grid = Grid(new Report { Rows = new[] { Row(""), Section("Income", Row("Sales", "-316.00", "2907.50")) } });
             Assert.Equal(new[] { "         Sales", "200", "(316.00)", "2907.50" }, grid.Items[3].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+        }
+
+        [Fact]
+        public void RowsWithoutFirstCellGetNoAccountCode()
+        {
+            ReportRow noName = new ReportRow { RowType = "Row", Cells = new[] { null, new ReportCell { Value = "-5.00" } } };
+            ListView grid = Grid(new Report { Rows = new[] { Row(""), Section("Income", noName), Section("", noName) } });
+            Assert.Equal(new[] { "Row", "", "(5.00)", "Row t", "", "(5.00)" }, new[] { grid.Items[3], grid.Items[5] }.SelectMany(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>()).Select(s => s.Text));
+
+            FrmImport form = new FrmImport();
+            Ui.Set(form, "xvo", new XeroValueObject { Delimiter = "," });
+            System.Text.StringBuilder text = new System.Text.StringBuilder();
+            Ui.Call(form, "ParseBalance", new Report { Rows = new[] { Section("", noName) } }, text);
+            Ui.Call(form, "ParseProfit", new Report { Rows = new[] { Section("", noName) } }, text);
+            text.Append(Ui.Call(form, "ParseRowTrialBalance", noName));
+            Assert.Equal(new[] { ",,(5.00)", ",,(5.00)", ",,-5.00", "" }, text.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.None));
         }
 
         [Fact]
