@@ -145,7 +145,7 @@ namespace XeroApi.NorleRix
             this.Name = "FrmImport";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Xero Integration";
-            this.Load += new System.EventHandler(this.FrmConnect_Load);
+            this.Load += new System.EventHandler(this.FrmImport_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.ResumeLayout(false);

@@ -65,7 +65,7 @@ namespace XeroApi.NorleRix
         #endregion
 
         #region Form events
-        private void FrmConnect_Load(object sender, EventArgs e)
+        private void FrmImport_Load(object sender, EventArgs e)
         {
             try
             {
