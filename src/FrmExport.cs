@@ -556,7 +556,7 @@ namespace XeroApi.NorleRix
 
                 for (int j = 0; j < lvPDF.Columns.Count; j++)
                 {
-                    strWriter.Write("\t" + lvPDF.Columns[j].Text.ToString());
+                    strWriter.Write("\t" + lvPDF.Columns[j].Text);
                 }
 
                 int cnt = 1;
@@ -572,7 +572,7 @@ namespace XeroApi.NorleRix
 
                     for (int j = 0; j < lvPDF.Columns.Count; j++)
                     {
-                        strWrite = strWrite + "\t'" + lvPDF.Items[i].SubItems[j].Text.ToString();
+                        strWrite = strWrite + "\t'" + lvPDF.Items[i].SubItems[j].Text;
                     }
                     strWriter.WriteLine(strWrite);
                 }

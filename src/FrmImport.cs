@@ -201,15 +201,15 @@ namespace XeroApi.NorleRix
 
                 // Balance
                 if (xvo.UserOpt.IndexOf("B") != -1)
-                    GetAllBalance(RepositoryXero, (DateTime)((List<object>)e.Arguments)[0], (int)((List<object>)e.Arguments)[2], xvo.OutputFolder + @"\Balance.csv");
+                    GetAllBalance(RepositoryXero, (DateTime)e.Arguments[0], (int)e.Arguments[2], xvo.OutputFolder + @"\Balance.csv");
 
                 // Profit
                 if (xvo.UserOpt.IndexOf("P") != -1)
-                    GetAllProfit(RepositoryXero, (DateTime)((List<object>)e.Arguments)[0], (DataRow)((List<object>)e.Arguments)[1], (int)((List<object>)e.Arguments)[2], xvo.OutputFolder + @"\Profit.csv");
+                    GetAllProfit(RepositoryXero, (DateTime)e.Arguments[0], (DataRow)e.Arguments[1], (int)e.Arguments[2], xvo.OutputFolder + @"\Profit.csv");
 
                 // Trial Balance
                 if (xvo.UserOpt.IndexOf("T") != -1)
-                    GetAllTrialBalance(RepositoryXero, (DateTime)((List<object>)e.Arguments)[0], (int)((List<object>)e.Arguments)[2], xvo.OutputFolder + @"\TrialBalance.csv");
+                    GetAllTrialBalance(RepositoryXero, (DateTime)e.Arguments[0], (int)e.Arguments[2], xvo.OutputFolder + @"\TrialBalance.csv");
 
                 SaveTrackerCodes(xvo.OutputFolder + @"\TrackerCodes.csv");
 
@@ -258,7 +258,7 @@ namespace XeroApi.NorleRix
             consumerSession.MessageLogger = new DebugMessageLogger();
             // The session keeps the request token, and the authorisation URL below is built from
             // it.
-            IToken requestToken = consumerSession.GetRequestToken();
+            consumerSession.GetRequestToken();
 
             string strUrl = consumerSession.GetUserAuthorizationUrl();
             Process.Start(strUrl);
@@ -270,7 +270,7 @@ namespace XeroApi.NorleRix
             {
                 consumerSession = new XeroApiPublicSession(constUserAgent, xvo.ConsumerKey, xvo.ConsumerSecret, new InMemoryTokenRepository());
                 consumerSession.MessageLogger = new DebugMessageLogger();
-                IToken requestToken = consumerSession.GetRequestToken();
+                consumerSession.GetRequestToken();
             }
 
             string pin = txtAuthorisationCode.Text;
@@ -617,7 +617,6 @@ namespace XeroApi.NorleRix
                 AddAccountToList(hAccount, account);
             }
 
-            string strData = repository.Accounts.ToString();
             string strValue = sbAccount.ToString();
             strValue = strValue.TrimEnd(new char[] { '\r', '\n' });
             return strValue;
@@ -700,8 +699,6 @@ namespace XeroApi.NorleRix
             Report report = repository.Reports.RunDynamicReport<BalanceSheetReport>(new BalanceSheetReport(date));
             if (report == null)
                 return;
-
-            string strRpt = report.ToString();
 
             StringBuilder sbReport = new StringBuilder();
 
@@ -869,8 +866,6 @@ namespace XeroApi.NorleRix
             if (report == null)
                 return;
 
-            string strRpt = report.ToString();
-
             StringBuilder sbReport = new StringBuilder();
 
             // Defining Header
@@ -955,7 +950,7 @@ namespace XeroApi.NorleRix
             // the other reports.
             AddColumn(strBuilder, row.Cells[0] != null ? GetAccountCodeByName(row.Cells[0].Value) : string.Empty);
 
-            for (int i = 1; i < Enumerable.Count(row.Cells); i++)
+            for (int i = 1; i < row.Cells.Length; i++)
             {
                 // Trial balance amounts are written as the report gives them, minus signs
                 // included. The balance sheet and profit and loss use parentheses instead.
