@@ -1232,8 +1232,6 @@ namespace XeroApi.NorleRix
                 XmlSerializer x = new XmlSerializer(typeof(XeroValueObject));
                 using (StreamReader r = new StreamReader(strFilename))
                 {
-                    obj = new XeroValueObject();
-
                     obj = (XeroValueObject)x.Deserialize(r);
                 }
             }
