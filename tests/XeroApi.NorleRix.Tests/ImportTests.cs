@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -20,6 +21,22 @@ namespace XeroApi.NorleRix.Tests
             Ui.Get<TextBox>(form, "txtAuthorisationCode").Text = Ui.AuthorisationCode();
             Ui.Click(form, "btnConnect");
             return form;
+        }
+
+        /// <summary>
+        /// The account lookup of an import that waits for the wait window to be seen, as the import
+        /// can end before the window is looked for.
+        /// </summary>
+        class HeldUntilSeen : Hashtable
+        {
+            public readonly ManualResetEvent Seen = new ManualResetEvent(false);
+
+            public override bool ContainsKey(object key)
+            {
+                // Waits once: if the window is not seen in time, the test fails on what it saw.
+                if (!Seen.WaitOne(5000)) Seen.Set();
+                return base.ContainsKey(key);
+            }
         }
 
         static string Month(int year, int month)
@@ -122,7 +139,9 @@ namespace XeroApi.NorleRix.Tests
             Ui.Get<ComboBox>(form, "cboTracking").SelectedIndex = 1;
 
             List<string> waits = new List<string>();
-            Ui.Modal(() => Ui.Click(form, "btnImport"), wait => waits.Add(Ui.All(wait).OfType<Label>().Single().Text));
+            HeldUntilSeen accounts = new HeldUntilSeen();
+            Ui.Set(form, "hAccount", accounts);
+            Ui.Modal(() => Ui.Click(form, "btnImport"), wait => { waits.Add(Ui.All(wait).OfType<Label>().Single().Text); accounts.Seen.Set(); });
 
             Assert.Equal(new[] { "Importing Xero data! Please wait..." }, waits);
             Assert.True(form.IsDisposed);
